@@ -15,7 +15,7 @@ namespace Diagram.UI.SilverlightDiagramUI
     {
         IErrorHandler errorHandler;
         string desktop;
-        string alisaes;
+        string aliases;
         Dictionary<String, TextBox> boxes = new Dictionary<string, TextBox>();
         Dictionary<Int32, XElement> elements = new Dictionary<Int32, XElement>();
         Dictionary<String, String> types = new Dictionary<String, String>();
@@ -50,7 +50,7 @@ namespace Diagram.UI.SilverlightDiagramUI
             this.FindErrorHandler();
             XElement req = XElement.Parse("<Aliases/>");
             req.SetDesktop(desktop);
-            req.SetAliases(alisaes);
+            req.SetAliases(aliases);
             
             // The service client is passed as state so the callback can end the call on the same
             // client.
@@ -106,11 +106,11 @@ namespace Diagram.UI.SilverlightDiagramUI
         {
             get
             {
-                return alisaes;
+                return aliases;
             }
             set
             {
-                alisaes = value;
+                aliases = value;
             }
         }
 
