@@ -75,10 +75,10 @@ namespace Diagram.UI.SilverlightDiagramUI
                 XElement rs = XElement.Parse("<Alias/>");
                 req.Add(rs);
 
-                XElement rnumber = XElement.Parse("<Name/>");
+                XElement rname = XElement.Parse("<Name/>");
                 // The Name element carries the Alias key, not the displayed name.
-                rnumber.Value = s;
-                rs.Add(rnumber);
+                rname.Value = s;
+                rs.Add(rname);
 
                 TextBox box = boxes[s];
                 XElement rvalue = XElement.Parse("<Value/>");
@@ -134,14 +134,14 @@ namespace Diagram.UI.SilverlightDiagramUI
                     }
                     // Rows follow ascending Number, but the shown number is the row position:
                     // Numbers 7, 2, 5 give rows 1, 2, 3 holding 2, 5, 7.
-                    List<Int32> l = new List<int>(elements.Keys);
-                    l.Sort();
+                    List<Int32> numbers = new List<int>(elements.Keys);
+                    numbers.Sort();
 
                     // Row 0 is the Header row defined in XAML, so items start at row 1.
                     Int32 line = 1;
                     Action action = delegate
                     {
-                        foreach (Int32 i in l)
+                        foreach (Int32 i in numbers)
                         {
                             XElement re = elements[i];
                             String number = line.ToString();
