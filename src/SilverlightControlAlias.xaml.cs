@@ -127,9 +127,7 @@ namespace Diagram.UI.SilverlightDiagramUI
                     // repeated Number keeps the last Item.
                     foreach(XElement re in res.Elements("Item"))
                     {
-                        XElement index = re.Element("Number");
-                        String indexs = index.Value;
-                        Int32 i = Int32.Parse(indexs);
+                        Int32 i = Int32.Parse(re.Element("Number").Value);
                         elements[i] = re;
                     }
                     // Rows follow ascending Number, but the shown number is the row position:
